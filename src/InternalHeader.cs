@@ -176,7 +176,9 @@ namespace famiROM
 			var sb = new StringBuilder();    
 			  sb.AppendFormat("full ({1}): {0:X4}\n", this.CalculatePrgChecksum(prgData), prgData.Length / 1024);
 
-			  var bank = new byte[32 * 1024];
+			  // A PRG of only 16 KB is its own last 32 KB.
+			  var bank = new byte[Math.Min(32 * 1024, prgData.Length)];
+			  Array.Copy(prgData, prgData.Length - bank.Length, bank, 0, bank.Length);
 			  sb.AppendFormat("32K: {0:X4}\n", this.CalculatePrgChecksum(bank));
 
 			  bank = new byte[16 * 1024];

@@ -59,7 +59,7 @@ namespace famiROM
 				string title = null;
 				if (EmbeddedTitleData != null && EmbeddedTitleData.Length > 0)
 				{
-					title = Encoding.ASCII.GetString(EmbeddedTitleData, 0, TITLE_LENGTH);
+					title = Encoding.ASCII.GetString(EmbeddedTitleData);
 				}
 
 				// Trailing NUL padding is stripped. The result is null when there is no title

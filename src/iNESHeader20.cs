@@ -229,9 +229,9 @@ namespace famiROM
         {
             get
             {
-                // The upper nibble of Flags9 holds the upper bits of the CHR page count, read here
-                // as a raw nibble and shifted by 8.
-                byte b = Nibble.upper(Flags9);
+                // The upper nibble of Flags9 holds the upper bits of the CHR page count, shifted
+                // down to 0..15 and then up by 8.
+                int b = Nibble.upper(Flags9) >> 4;
                 if (b < 0xF)
                 {
                     return (b << 8) | base.ChrRomPages;
@@ -262,7 +262,7 @@ namespace famiROM
         {
             get
             {
-                if (Nibble.upper(Flags9) == 0xF)
+                if (Nibble.upper(Flags9) >> 4 == 0xF)
                 {
                     throw new NotImplementedException("jumbo roms not supported");
                 }
