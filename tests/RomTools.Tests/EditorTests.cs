@@ -94,6 +94,9 @@ namespace RomTools.Tests
             Assert.Equal(iNESHeader20.VsPPUOption.RP2C04_0004, editor.Get<ComboBox>("cboVsPPU").SelectedValue);
             Assert.Equal(iNESHeader20.VsModeOption.SuperXevious, editor.Get<ComboBox>("cboVsMode").SelectedValue);
             Assert.Equal(iNESHeader20.ExpansionDevices.Zapper, editor.Get<ComboBox>("cboExpansionDevice").SelectedValue);
+            var toolTip = (ToolTip)editor.Field("toolTip1");
+            Assert.Equal("Vs. Unisystem (Super Xevious protection)", toolTip.GetToolTip(editor.Get<ComboBox>("cboVsMode")));
+            Assert.Equal("Zapper", toolTip.GetToolTip(editor.Get<ComboBox>("cboExpansionDevice")));
             Assert.Equal(new object[] { "PIC16C54" }, editor.Get<ListBox>("lbMiscRoms").Items.Cast<object>());
             Assert.True(editor.Get<GroupBox>("gbMiscRoms").Enabled);
         }
