@@ -883,6 +883,10 @@ namespace famiROM
             LoadTrainerBin();
 
             isTrainedCheckBox.Checked = _original.Header.IsTrained;
+            if (_original.Header.FormatID == iNESHeader.FormatIDOption.NES2)
+            {
+                nudMiscRomCount.Value = ((iNESHeader20)_original.Header).MiscRomCount;
+            }
 
             if (_original.MiscRoms != null) 
             {

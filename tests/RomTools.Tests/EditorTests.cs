@@ -246,5 +246,20 @@ namespace RomTools.Tests
             Assert.False(header.IsTrained);
             Assert.True(header.IsBatteryBackup);
         }
+
+        [Fact]
+        public void ManualTabKeepsAnOpenedNes20MiscRomCount()
+        {
+            // PlayChoice 10, 32 KB PRG, 8 KB CHR and one misc rom: an 8 KB INST ROM.
+            var path = TestRoms.Write(dir, "pc10.nes", TestRoms.Header(2, 1, 0, 0x0A, 0, 0, 0, 0, 0, 0, 1, 1),
+                TestRoms.Pattern(32 * 1024, 3), TestRoms.Pattern(8 * 1024, 5), TestRoms.Pattern(8 * 1024, 7));
+            editor.Open(path);
+            editor.Get<TabControl>("tabControl1").SelectedIndex = 1;
+
+            var saved = Path.Combine(dir, "manual2.nes");
+            editor.Call("SaveRom", saved);
+
+            Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(saved));
+        }
     }
 }
