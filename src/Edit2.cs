@@ -247,7 +247,7 @@ namespace famiROM
             {
                 foreach (var file in fileDialog.FileNames)
                 {
-                    using (var fs = new System.IO.FileStream(file, System.IO.FileMode.Open))
+                    using (var fs = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                     {
                         var buf = new byte[fs.Length];
                         fs.Read(buf, 0, (int)fs.Length);
@@ -267,7 +267,7 @@ namespace famiROM
             {
                 foreach (var file in fileDialog.FileNames)
                 {
-                    using (var fs = new System.IO.FileStream(file, System.IO.FileMode.Open))
+                    using (var fs = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                     {
                         var buf = new byte[fs.Length];
                         fs.Read(buf, 0, (int)fs.Length);
@@ -487,7 +487,7 @@ namespace famiROM
             }
 
             var data = System.IO.File.ReadAllBytes(dialog.FileName);
-            // More than 128 bytes is refused. A file under 127 bytes is copied into a zeroed
+            // More than 128 bytes is refused. A file under 128 bytes is copied into a zeroed
             // 128-byte buffer.
             if (data.Length > 128)
             {
@@ -495,7 +495,7 @@ namespace famiROM
                 return;
             }
 
-            if (data.Length < 127)
+            if (data.Length < 128)
             {
                 var nd = new byte[128];
                 data.CopyTo(nd, 0);
@@ -696,7 +696,8 @@ namespace famiROM
                     var sf = new StringFormat();
                     sf.Alignment = StringAlignment.Far;
                     //Define default color
-                    Brush cb = new SolidBrush(cbo.ForeColor);
+                    var foreBrush = new SolidBrush(cbo.ForeColor);
+                    Brush cb = foreBrush;
 
                     //If drawing highlighted selection, change color
                     if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
@@ -705,6 +706,8 @@ namespace famiROM
                     }
 
                     e.Graphics.DrawString(cbo.Items[e.Index].ToString(), cbo.Font, cb, e.Bounds, sf);
+                    sf.Dispose();
+                    foreBrush.Dispose();
                 }
             }
         }
@@ -766,6 +769,7 @@ namespace famiROM
 
             prgListbox.Items.Clear();
             chrListbox.Items.Clear();
+            lbMiscRoms.Items.Clear();
             trainerBinLabel.Text = string.Empty;
             lblTitleFile.Text = string.Empty;
 

@@ -134,6 +134,7 @@ namespace RomTools.Tests
             Assert.Equal("NES", editor.Get<ComboBox>("platformCombo").SelectedItem);
             Assert.Empty(editor.Get<ListBox>("prgListbox").Items);
             Assert.Empty(editor.Working.miscRoms);
+            Assert.Empty(editor.Get<ListBox>("lbMiscRoms").Items);
             Assert.Null(editor.Field("_original"));
             Assert.Equal("Edit - {new file}", editor.Form.Text);
         }
