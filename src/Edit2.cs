@@ -1117,7 +1117,7 @@ namespace famiROM
         {
             var data = Enum.GetValues(typeof(iNESHeader20.CpuPpuTimingOption))
                 .Cast<iNESHeader20.CpuPpuTimingOption>()
-                .Select(v => new f<string, iNESHeader20.CpuPpuTimingOption>(v.ToString(), v))
+                .Select(v => new ComboItem<string, iNESHeader20.CpuPpuTimingOption>(v.ToString(), v))
                 .ToList();
             cboTvSystemV2.ValueMember = "Value";
             cboTvSystemV2.DisplayMember = "Label";
@@ -1133,7 +1133,7 @@ namespace famiROM
                     .Cast<iNESHeader20.VsPPUOption>()
                     .ToList()
                     .ToDictionary(v => v, v => v.ToString())
-                    .Select(v => new f<string, iNESHeader20.VsPPUOption>(v.Value, v.Key))
+                    .Select(v => new ComboItem<string, iNESHeader20.VsPPUOption>(v.Value, v.Key))
                     .ToList();
                 cboVsPPU.ValueMember = "Value";
                 cboVsPPU.DisplayMember = "Label";
@@ -1150,7 +1150,7 @@ namespace famiROM
                     .Cast<iNESHeader20.VsModeOption>()
                     .ToList()
                     .ToDictionary(v => v, v => v.ToString())
-                    .Select(v => new f<string, iNESHeader20.VsModeOption>(v.Value, v.Key))
+                    .Select(v => new ComboItem<string, iNESHeader20.VsModeOption>(v.Value, v.Key))
                     .ToList();
                 cboVsMode.ValueMember = "Value";
                 cboVsMode.DisplayMember = "Label";
@@ -1164,12 +1164,12 @@ namespace famiROM
             if (this.PlatformSelection == iNESHeader.PlatformOption.Extended)
             {
                 // Only values 3 and above are listed, sorted by name.
-                List<f<string, famiROM.iNESHeader20.ExtendedConsoleOption>> data = Enum.GetValues(typeof(iNESHeader20.ExtendedConsoleOption))
+                List<ComboItem<string, iNESHeader20.ExtendedConsoleOption>> data = Enum.GetValues(typeof(iNESHeader20.ExtendedConsoleOption))
                     .Cast<iNESHeader20.ExtendedConsoleOption>()
                     .Where(v => (int)v >= 3)
                     .ToList()
                     .ToDictionary(v => v, v => v.ToString())
-                    .Select(v => new f<string, iNESHeader20.ExtendedConsoleOption>(v.Value, v.Key))
+                    .Select(v => new ComboItem<string, iNESHeader20.ExtendedConsoleOption>(v.Value, v.Key))
                     .OrderBy(p => p.Label)
                     .ToList();
                 cboExtendedConsole.ValueMember = "Value";
@@ -1190,7 +1190,7 @@ namespace famiROM
             data.Insert(0, (iNESHeader20.ExpansionDevices)0);
 
             var list = data
-                .Select(v => new f<string, iNESHeader20.ExpansionDevices>(string.Format("{0:X2} {1}", (int)v, v), v))
+                .Select(v => new ComboItem<string, iNESHeader20.ExpansionDevices>(string.Format("{0:X2} {1}", (int)v, v), v))
                 .ToList();
             cboExpansionDevice.ValueMember = "Value";
             cboExpansionDevice.DisplayMember = "Label";

@@ -3,12 +3,12 @@ namespace famiROM
     /// <summary>
     /// A combo box item: the text shown and the value it stands for.
     /// </summary>
-    public class f<TLabel, TValue>
+    public class ComboItem<TLabel, TValue>
     {
         public TLabel Label { get; set; }
         public TValue Value { get; set; }
 
-        public f(TLabel label, TValue value)
+        public ComboItem(TLabel label, TValue value)
         {
             Label = label;
             Value = value;
