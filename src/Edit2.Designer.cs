@@ -1135,7 +1135,7 @@ namespace famiROM
             this.cboPrgRamBattery.Name = "cboPrgRamBattery";
             this.cboPrgRamBattery.Size = new System.Drawing.Size(113, 25);
             this.cboPrgRamBattery.TabIndex = 14;
-            this.cboPrgRamBattery.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.cbxDesign_DrawItem);
+            this.cboPrgRamBattery.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.cboPrgRamBattery_DrawItem);
             // 
             // label9
             // 

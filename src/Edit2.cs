@@ -92,15 +92,15 @@ namespace famiROM
 
         private void openRomButton_Click(object sender, EventArgs e)
         {
-            var fileDiaog = new OpenFileDialog();
-            fileDiaog.Filter = "iNES rom (*.nes)|*.nes";
-            if (fileDiaog.ShowDialog() == DialogResult.OK)
+            var fileDialog = new OpenFileDialog();
+            fileDialog.Filter = "iNES rom (*.nes)|*.nes";
+            if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
                     // The file is loaded before the reset, so a file that fails to load leaves the
                     // current editor state untouched and only its exception text is shown.
-                    var rom = GetFile(fileDiaog.FileName);
+                    var rom = GetFile(fileDialog.FileName);
 
                     ResetEverything();
 
@@ -683,7 +683,7 @@ namespace famiROM
         /// Draws each item right-aligned, in highlight text colour when selected. DrawItem is
         /// raised only for combo boxes in an owner-draw mode.
         /// </summary>
-        private void cbxDesign_DrawItem(object sender, DrawItemEventArgs e)
+        private void cboPrgRamBattery_DrawItem(object sender, DrawItemEventArgs e)
         {
             var cbo = sender as ComboBox;
             if (cbo != null)
@@ -724,7 +724,7 @@ namespace famiROM
 
             toolStripStatusLabel1.Text = string.Empty;
 
-            BindMappers();
+            BindFormats();
             BindMirroring();
             BindPlatform();
             BindFlags9Tv();
@@ -1027,7 +1027,7 @@ namespace famiROM
             }
         }
 
-        private void BindMappers()
+        private void BindFormats()
         {
             formatCombo.Items.Clear();
             formatCombo.Items.Add("1.0");
