@@ -459,9 +459,9 @@ namespace famiROM
             var data = System.IO.File.ReadAllBytes(dialog.FileName);
             // SaveRom writes exactly 512 trainer bytes after the header, so any other size is
             // refused here.
-            if (data.Length != 512)
+            if (data.Length != iNES.TRAINER_LENGTH)
             {
-                MessageBox.Show(string.Format("invalid trainer bin size, must be {0} bytes", 512));
+                MessageBox.Show(string.Format("invalid trainer bin size, must be {0} bytes", iNES.TRAINER_LENGTH));
                 return;
             }
 
@@ -489,15 +489,15 @@ namespace famiROM
             var data = System.IO.File.ReadAllBytes(dialog.FileName);
             // More than 128 bytes is refused. A file under 128 bytes is copied into a zeroed
             // 128-byte buffer.
-            if (data.Length > 128)
+            if (data.Length > iNES.TITLE_LENGTH)
             {
-                MessageBox.Show(string.Format("title bin too large, must be {0} bytes or less", 128));
+                MessageBox.Show(string.Format("title bin too large, must be {0} bytes or less", iNES.TITLE_LENGTH));
                 return;
             }
 
-            if (data.Length < 128)
+            if (data.Length < iNES.TITLE_LENGTH)
             {
-                var nd = new byte[128];
+                var nd = new byte[iNES.TITLE_LENGTH];
                 data.CopyTo(nd, 0);
                 data = nd;
             }
@@ -837,7 +837,7 @@ namespace famiROM
 
             if (_original.PRGbyteCount > 0)
             {
-                _workingData.prgBin.Add(new Bin { Data = (byte[])_original.PRGrom, FileName = "PRG" });
+                _workingData.prgBin.Add(new Bin { Data = _original.PRGrom, FileName = "PRG" });
                 // Integer division: 24 * 1024 + 512 bytes gives 24 KB.
                 var prgk = _original.PRGbyteCount / 1024;
                 // A Value outside Minimum..Maximum throws ArgumentOutOfRangeException, which
@@ -862,7 +862,7 @@ namespace famiROM
 
             if (_original.CHRbyteCount > 0)
             {
-                _workingData.chrBin.Add(new Bin { Data = (byte[])_original.CHRrom, FileName = "CHR" });
+                _workingData.chrBin.Add(new Bin { Data = _original.CHRrom, FileName = "CHR" });
 
                 var chrk = _original.CHRbyteCount / 1024;
                 chrSizeNumericUpDown.Value = chrk;
@@ -882,7 +882,7 @@ namespace famiROM
 
             if (_original.TrainerRom != null && _original.TrainerRom.Length > 0)
             {
-                _workingData.trainerBin = new Bin { Data = (byte[])_original.TrainerRom, FileName = "TRAINER" };
+                _workingData.trainerBin = new Bin { Data = _original.TrainerRom, FileName = "TRAINER" };
             }
             LoadTrainerBin();
 
@@ -1341,7 +1341,7 @@ namespace famiROM
                 {
                     // A trainer taken from an opened image is not size-checked on load, and the
                     // write below always takes 512 bytes.
-                    if (_workingData.trainerBin.Data.Length != 512)
+                    if (_workingData.trainerBin.Data.Length != iNES.TRAINER_LENGTH)
                     {
                         throw new Exception("invalid trainer size");
                     }
@@ -1369,10 +1369,10 @@ namespace famiROM
                 // make 16 + 512 + 32768 + 8192 = 41488 bytes.
                 using (var fs = System.IO.File.Create(filename))
                 {
-                    fs.Write((byte[])rom.Header, 0, 16);
+                    fs.Write((byte[])rom.Header, 0, iNES.HEADER_LENGTH);
                     if (rom.Header.IsTrained)
                     {
-                        fs.Write(rom.TrainerRom, 0, 512);
+                        fs.Write(rom.TrainerRom, 0, iNES.TRAINER_LENGTH);
                     }
                     if (rom.PRGrom != null)
                     {
@@ -1419,15 +1419,15 @@ namespace famiROM
 
                 using (var fs = System.IO.File.Create(filename))
                 {
-                    fs.Write((byte[])rom.Header, 0, 16);
+                    fs.Write((byte[])rom.Header, 0, iNES.HEADER_LENGTH);
 
                     // With no opened image, only the 16-byte header is written.
                     if (_original != null && _original.FileContent != null)
                     {
-                        var remainder = _original.FileContent.Length - 16;
+                        var remainder = _original.FileContent.Length - iNES.HEADER_LENGTH;
                         if (remainder > 0)
                         {
-                            fs.Write(_original.FileContent, 16, remainder);
+                            fs.Write(_original.FileContent, iNES.HEADER_LENGTH, remainder);
                         }
                     }
 

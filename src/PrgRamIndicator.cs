@@ -17,12 +17,12 @@ namespace famiROM
         /// </summary>
         public static PrgRamIndicator[] GetList()
         {
-            List<PrgRamIndicator> ints = new List<PrgRamIndicator>();
+            List<PrgRamIndicator> indicators = new List<PrgRamIndicator>();
             for (int i = 0; i <= 15; i++)
             {
-                ints.Add(new PrgRamIndicator { Value = i, Bytes = iNESHeader20.LookupRamByteCount(i), Label = Eprom.ShortLabel(iNESHeader20.LookupRamByteCount(i)) });
+                indicators.Add(new PrgRamIndicator { Value = i, Bytes = iNESHeader20.LookupRamByteCount(i), Label = Eprom.ShortLabel(iNESHeader20.LookupRamByteCount(i)) });
             }
-            return ints.ToArray();
+            return indicators.ToArray();
         }
 
         /// <summary>

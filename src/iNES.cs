@@ -214,18 +214,18 @@ namespace famiROM
 				{
 					// PlayChoice extras are split into fixed 8192/16/16 pieces, in the same order
 					// the name list in Split expects.
-					byte[] instRom = new byte[8192];
+					byte[] instRom = new byte[PC10HINT_LENGTH];
 					Array.Copy(fileContent, _pc10HintStart, instRom, 0, instRom.Length);
 					MiscRoms.Add(new Bin() { Data = instRom, FileName = "INST ROM" });
 
 					if (_pc10HintLen > PC10HINT_LENGTH)
 					{
 						byte[] promRom = new byte[16];
-						Array.Copy(fileContent, _pc10HintStart + 8192, promRom, 0, promRom.Length);
+						Array.Copy(fileContent, _pc10HintStart + PC10HINT_LENGTH, promRom, 0, promRom.Length);
 						MiscRoms.Add(new Bin() { Data = promRom, FileName = "PROM Data" });
 
 						byte[] counterRom = new byte[16];
-						Array.Copy(fileContent, _pc10HintStart + 8192 + 16, counterRom, 0, counterRom.Length);
+						Array.Copy(fileContent, _pc10HintStart + PC10HINT_LENGTH + 16, counterRom, 0, counterRom.Length);
 						MiscRoms.Add(new Bin() { Data = counterRom, FileName = "PROM CounterOut " });
 					}
 
@@ -234,8 +234,8 @@ namespace famiROM
 				{
 					byte[] data = new byte[_pc10HintLen];
 					Array.Copy(fileContent, _pc10HintStart, data, 0, data.Length);
-					string FileName = headerV2.Mapper == 355 ? "PIC16C54" : "SPEECH";
-					MiscRoms.Add(new Bin() { Data = data, FileName = FileName });
+					string fileName = headerV2.Mapper == 355 ? "PIC16C54" : "SPEECH";
+					MiscRoms.Add(new Bin() { Data = data, FileName = fileName });
 				}
 			}
 
@@ -264,24 +264,23 @@ namespace famiROM
 
 		public override string Report()
 		{
-			var allInfo = this;
 			StringBuilder text = new StringBuilder();
 			// filename
-			text.AppendFormat("{0}", Path.GetFileName(allInfo.Filename));
+			text.AppendFormat("{0}", Path.GetFileName(Filename));
 			text.AppendLine();
 
 			// ines header
-			text.Append(allInfo.Header.Report());
+			text.Append(Header.Report());
 
 			// board
-			var boardReport = allInfo.GuessBoard();
+			var boardReport = GuessBoard();
 			if (!string.IsNullOrEmpty(boardReport))
 			{
 				text.AppendFormat("boards: ({0})", boardReport);
 				text.AppendLine();
 			}
 
-			string title = allInfo.EmbeddedTitle;
+			string title = EmbeddedTitle;
 			if (title != null)
 			{
 				text.AppendFormat("embedded title:\n{0}", title);
@@ -293,13 +292,13 @@ namespace famiROM
 			// A width of 11 right-aligns the labels so the CRC values line up.
 			int pad = 11;
 			text.Append("prg: ".PadLeft(pad));
-			text.Append(Crc32.ToString(allInfo.PRGrom));
+			text.Append(Crc32.ToString(PRGrom));
 			text.AppendLine();
 
-			if (allInfo.CHRbyteCount > 0)
+			if (CHRbyteCount > 0)
 			{
 				text.Append("chr: ".PadLeft(pad));
-				text.Append(Crc32.ToString(allInfo.CHRrom));
+				text.Append(Crc32.ToString(CHRrom));
 				text.AppendLine();
 			}
 

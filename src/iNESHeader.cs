@@ -131,15 +131,14 @@ namespace famiROM
         {
             get
             {
-                return (int)_rawdata[4];
+                return _rawdata[4];
             }
             set
             {
                 // One byte holds the page count, so the value is limited to 0..255, i.e. up to 255
                 // * 16 KB of PRG ROM.
                 if (value > 255 || value < 0) throw new ArgumentOutOfRangeException("PrgRomPages", "value out of range for PRG rom pages: " + value);
-                int i = (int)value;
-                _rawdata[4] = (byte)i;
+                _rawdata[4] = (byte)value;
             }
         }
 
@@ -150,7 +149,7 @@ namespace famiROM
         {
             get
             {
-                return (int)_rawdata[5];
+                return _rawdata[5];
             }
             set
             {
@@ -170,7 +169,7 @@ namespace famiROM
             {
                 // True Four Screen Mode (bit 3) overrides Horizontal / Vertical Mirroring setting
                 if ((Flags6 & 0x8) == 0x8) { return MirroringOption.FourScreen; }
-                else { return (MirroringOption)((byte)Flags6 & 0x1); }
+                else { return (MirroringOption)(Flags6 & 0x1); }
             }
             set
             {
@@ -197,9 +196,7 @@ namespace famiROM
                 // nibble of Flags6, shifted down by 4, and its high nibble is the high nibble of
                 // Flags7, kept in place. For example, Flags6 0xA1 and Flags7 0x40 give mapper 0x4A
                 // = 74.
-                return 0 |
-                ((byte)Flags6 >> 4) |
-                ((byte)Flags7 & 0xF0);
+                return (Flags6 >> 4) | (Flags7 & 0xF0);
             }
             set
             {
@@ -431,7 +428,7 @@ namespace famiROM
             // Every header starts with HasForeignContent false. It is set only by a later check.
             _isNew = true;
             HasForeignContent = false;
-            _rawdata = new byte[16];
+            _rawdata = new byte[iNES.HEADER_LENGTH];
             // Exactly 16 bytes are copied. Any bytes past 16 in the buffer are ignored, and a
             // buffer shorter than 16 makes Array.Copy throw.
             if (buffer != null) Array.Copy(buffer, _rawdata, _rawdata.Length);
@@ -482,9 +479,9 @@ namespace famiROM
             // Sizes are computed in decimal so non-integral kilobyte values would survive. For
             // example, 2 PRG pages give 32768 / 1024 = 32 KB and 32 * 8 = 256, shown as "32KB
             // (256kb)".
-            decimal prg_total_Kbytes = (decimal)(this.PRGbyteCount / KByte);
+            decimal prg_total_Kbytes = this.PRGbyteCount / KByte;
             decimal prg_total_Mbits = prg_total_Kbytes * 8;
-            decimal chr_total_Kbytes = (decimal)(this.CHRbyteCount / KByte);
+            decimal chr_total_Kbytes = this.CHRbyteCount / KByte;
             decimal chr_total_Mbits = chr_total_Kbytes * 8;
             string prgKorM = "k";
             string chrKorM = "k";

@@ -530,7 +530,7 @@ namespace famiROM
             {
                 // The device number is the low six bits of header15, so 0..63 can be read even
                 // where ExpansionDevices has no named member.
-                return (ExpansionDevices)(byte)(header15 & 0x3F);
+                return (ExpansionDevices)(header15 & 0x3F);
             }
             set
             {
