@@ -452,29 +452,26 @@ namespace famiROM
         {
             // Decimal is used so that the divisions below keep fractions instead of truncating.
             decimal KByte = 1024;
-            iNESHeaderReport report = new iNESHeaderReport();
-            StringBuilder report2 = new StringBuilder();
-            report2.Append("iNES ver.: ");
-            report2.Append(Version);
-            report2.AppendLine();
-            report.Version = Version;
-            report2.AppendFormat(" platform: {0}", Platform);
-            report.Platform = Platform.ToString();
-            report2.AppendLine();
+            StringBuilder text = new StringBuilder();
+            text.Append("iNES ver.: ");
+            text.Append(Version);
+            text.AppendLine();
+            text.AppendFormat(" platform: {0}", Platform);
+            text.AppendLine();
             // The cast assumes this instance is an iNESHeader20. Load only builds that type for
             // headers whose Version is 2.0.
             if (this.Platform == iNESHeader.PlatformOption.VsUnisystem &&
                 this.Version == iNESHeader.VERSION20)
             {
-                report2.AppendFormat("VS. PPU: {0}", ((iNESHeader20)this).VsPPU);
-                report2.AppendLine();
-                report2.AppendFormat("VS. Mode: {0}", ((iNESHeader20)this).VsMode);
-                report2.AppendLine();
+                text.AppendFormat("VS. PPU: {0}", ((iNESHeader20)this).VsPPU);
+                text.AppendLine();
+                text.AppendFormat("VS. Mode: {0}", ((iNESHeader20)this).VsMode);
+                text.AppendLine();
             }
-            report2.AppendFormat("   mapper: {0}", Mapper);
-            report2.AppendLine();
-            report2.AppendFormat("mirroring: {0}", Mirroring);
-            report2.AppendLine();
+            text.AppendFormat("   mapper: {0}", Mapper);
+            text.AppendLine();
+            text.AppendFormat("mirroring: {0}", Mirroring);
+            text.AppendLine();
 
             // Sizes are computed in decimal so non-integral kilobyte values would survive. For
             // example, 2 PRG pages give 32768 / 1024 = 32 KB and 32 * 8 = 256, shown as "32KB
@@ -497,24 +494,24 @@ namespace famiROM
                 chr_total_Mbits = chr_total_Mbits / KByte;
                 chrKorM = "m";
             }
-            report2.Append(string.Format(" prg size: {0}", prg_total_Kbytes));
-            if (prg_total_Kbytes != 0) report2.Append(string.Format("KB ({0}{1}b)", prg_total_Mbits, prgKorM));
-            report2.AppendLine();
-            report2.Append(string.Format(" chr size: {0}", chr_total_Kbytes));
-            if (chr_total_Kbytes != 0) report2.Append(string.Format("KB ({0}{1}b)", chr_total_Mbits, chrKorM));
-            else if (this.FormatID == FormatIDOption.iNES) report2.Append(" (vram implied)");
-            report2.AppendLine();
+            text.Append(string.Format(" prg size: {0}", prg_total_Kbytes));
+            if (prg_total_Kbytes != 0) text.Append(string.Format("KB ({0}{1}b)", prg_total_Mbits, prgKorM));
+            text.AppendLine();
+            text.Append(string.Format(" chr size: {0}", chr_total_Kbytes));
+            if (chr_total_Kbytes != 0) text.Append(string.Format("KB ({0}{1}b)", chr_total_Mbits, chrKorM));
+            else if (this.FormatID == FormatIDOption.iNES) text.Append(" (vram implied)");
+            text.AppendLine();
             if (this.Version == iNESHeader.VERSION10)
             {
-                report2.Append("  prg ram: ");
+                text.Append("  prg ram: ");
                 // This branch casts to iNESHeader10, matching the type Load creates for 1.0
                 // headers.
-                if (this.PrgRamByteCount > 0) report2.AppendFormat("{0}KB ({1} units)",
+                if (this.PrgRamByteCount > 0) text.AppendFormat("{0}KB ({1} units)",
                                                                     this.PrgRamByteCount / 1024,
                                                                     ((iNESHeader10)this).PRGRamUnits);
-                else if (this.IsBatteryBackup) report2.Append("implied, usually 8KB");
-                else report2.Append("not specified");
-                report2.AppendLine();
+                else if (this.IsBatteryBackup) text.Append("implied, usually 8KB");
+                else text.Append("not specified");
+                text.AppendLine();
             }
             else if (this.Version == iNESHeader.VERSION20)
             {
@@ -528,7 +525,7 @@ namespace famiROM
                 {
                     if (prgNoSaveKB > 0)
                     {
-                        report2.AppendLine(string.Format("  prg ram: {0}KB ({1}KB save, {2}KB work)", 
+                        text.AppendLine(string.Format("  prg ram: {0}KB ({1}KB save, {2}KB work)", 
                             prgSaveKB + prgNoSaveKB,
                             prgSaveKB,
                             prgNoSaveKB)
@@ -536,12 +533,12 @@ namespace famiROM
                     }
                     else
                     {
-                        report2.AppendLine(string.Format("  prg ram: {0}KB save", prgSaveKB));
+                        text.AppendLine(string.Format("  prg ram: {0}KB save", prgSaveKB));
                     }
                 }
                 else if (prgNoSaveKB > 0)
                 {
-                    report2.AppendLine(string.Format("  prg ram: {0}KB work", prgNoSaveKB));
+                    text.AppendLine(string.Format("  prg ram: {0}KB work", prgNoSaveKB));
                 }
 
                 int chrSaveKB = header.VRamWithBatteryByteCount / 1024;
@@ -550,7 +547,7 @@ namespace famiROM
                 {
                     if (chrNoSaveKB > 0)
                     {
-                        report2.AppendLine(string.Format("  chr ram: {0}KB ({1}KB save, {2}KB vram)",
+                        text.AppendLine(string.Format("  chr ram: {0}KB ({1}KB save, {2}KB vram)",
                             chrSaveKB + chrNoSaveKB,
                             chrSaveKB,
                             chrNoSaveKB)
@@ -558,29 +555,29 @@ namespace famiROM
                     }
                     else
                     {
-                        report2.AppendLine(string.Format("  chr ram: {0}KB save", chrSaveKB));
+                        text.AppendLine(string.Format("  chr ram: {0}KB save", chrSaveKB));
                     }
                 }
                 else if (chrNoSaveKB > 0)
                 {
-                    report2.AppendLine(string.Format("  chr ram: {0}KB vram", chrNoSaveKB));
+                    text.AppendLine(string.Format("  chr ram: {0}KB vram", chrNoSaveKB));
                 }
             }
             else
             {
                 // The RAM layout depends on the version, so nothing is reported when the version
                 // is unknown.
-                report2.Append("unknown iNES version - can't determine ram");
-                report2.AppendLine();
+                text.Append("unknown iNES version - can't determine ram");
+                text.AppendLine();
             }
-            report2.AppendFormat("  battery: {0}", IsBatteryBackup ? "yes" : "no");
-            report2.AppendLine();
-            report2.AppendFormat("  trained: {0}", IsTrained ? "yes" : "no");
-            report2.AppendLine();
+            text.AppendFormat("  battery: {0}", IsBatteryBackup ? "yes" : "no");
+            text.AppendLine();
+            text.AppendFormat("  trained: {0}", IsTrained ? "yes" : "no");
+            text.AppendLine();
             // ExtendedBytesReport throws in this base class, so Report only completes on a derived
             // header.
-            report2.AppendLine(this.ExtendedBytesReport());
-            return report2.ToString();
+            text.AppendLine(this.ExtendedBytesReport());
+            return text.ToString();
         }
 
         /// <summary>
